@@ -4,7 +4,7 @@ using GALREVAN.FileManagementService.Entities.Enums;
 
 namespace GALREVAN.FileManagementService.DB
 {
-    public class EntityConverter
+    public class EntityConverter : GALREVAN.Framework.DB.EntityConverters.EntityConverter
     {
         /// <summary>
         /// Writes the member name, so renaming a member breaks reading stored rows.

@@ -1,0 +1,16 @@
+using System;
+using GALREVAN.Framework.Entities.Models;
+using GALREVAN.FileManagementService.Entities.Enums;
+
+namespace GALREVAN.FileManagementService.Entities
+{
+    public class WorkContentEntity : BaseEntity
+    {
+        public Guid FkNodeId { get; set; }
+        public Guid? ParentId { get; set; }
+        public NodeTypeEnum NodeType { get; set; }
+        public string Type { get; set; }
+        public DateTime CreatedOnDate { get; set; }
+        public DateTime LastModifiedOnDate { get; set; }
+    }
+}

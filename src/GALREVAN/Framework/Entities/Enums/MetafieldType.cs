@@ -1,0 +1,8 @@
+namespace GALREVAN.Framework.Entities.Enums
+{
+    public enum MetafieldType
+    {
+        Text,
+        Number
+    }
+}
