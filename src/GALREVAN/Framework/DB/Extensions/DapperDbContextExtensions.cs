@@ -51,7 +51,7 @@ namespace GALREVAN.Framework.DB.Extensions
             }
             else
             {
-                sql = sql.Replace("[sqlSortExpression]", "");
+                sql = sql.Replace("[sqlSortExpression]", " ORDER BY " + sortExpression);
             }
 
             if (conditionParameters == null)
