@@ -66,7 +66,7 @@ namespace GALREVAN.Framework.DB.Extensions
             // still be there after the call.
             conditionParameters["@Skip"] = pageIndex;
             conditionParameters["@Next"] = pageSize;
-            var queryResult = await connection.QueryMultipleAsync(sql, conditionParameters, commandType: CommandType.Text);
+            using var queryResult = await connection.QueryMultipleAsync(sql, conditionParameters, commandType: CommandType.Text);
             // The first result set is the single count row; it must be read before the page rows.
             var totalRecords = await queryResult.ReadAsync<int>();
 
