@@ -61,10 +61,10 @@ namespace GALREVAN.Framework.DB.Extensions
 
             // currentPage is zero-based, so page 2 with pageSize 20 skips 40 rows and fetches the
             // next 20.
-            var pageIndex = Math.Max(0, currentPage) * pageSize;
+            var skipRows = Math.Max(0, currentPage) * pageSize;
             // These keys are written into the caller's dictionary when one is passed, so they will
             // still be there after the call.
-            conditionParameters["@Skip"] = pageIndex;
+            conditionParameters["@Skip"] = skipRows;
             conditionParameters["@Next"] = pageSize;
             using var queryResult = await connection.QueryMultipleAsync(sql, conditionParameters, commandType: CommandType.Text);
             // The first result set is the single count row; it must be read before the page rows.
@@ -80,18 +80,18 @@ namespace GALREVAN.Framework.DB.Extensions
                 return null;
             }
 
-            string missParameter = string.Empty;
+            string missingParameters = string.Empty;
             // Every key absent from the SQL text is collected first, so a single exception names
             // all of them.
             foreach (var par in parametersDictionary)
             {
                 if (!sql.Contains(par.Key))
-                    missParameter += "Missing parameter: " + par.Key;
+                    missingParameters += "Missing parameter: " + par.Key;
             }
 
-            if (!string.IsNullOrEmpty(missParameter))
+            if (!string.IsNullOrEmpty(missingParameters))
             {
-                throw new ArgumentException("Parameterized query failed. " + missParameter);
+                throw new ArgumentException("Parameterized query failed. " + missingParameters);
             }
 
             var queryArgs = new DynamicParameters(parametersDictionary);
